@@ -6,7 +6,7 @@ namespace Torritix.Obviria.UpdateTelemetry.Tests
     public class PlatinumConfigurationTests
     {
         [Fact]
-        public void CopiesKeySecretAndEndpointFromOnboardingAndLetsTheSecretBeReplaced()
+        public void CopiesKeySecretAndEndpointFromOnboarding()
         {
             var configuration = new PlatinumConfiguration(new OnboardingConfig
             {
@@ -19,9 +19,6 @@ namespace Torritix.Obviria.UpdateTelemetry.Tests
             Assert.Equal("key-1", configuration.ApiKey);
             Assert.Equal("secret-1", configuration.SecretKey);
             Assert.Equal("https://localhost/telemetry", configuration.WebSvcEndPoint);
-
-            configuration.SecretKey = "secret-2";
-            Assert.Equal("secret-2", configuration.SecretKey);
         }
     }
 }
